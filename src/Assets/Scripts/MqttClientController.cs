@@ -12,8 +12,7 @@ public class MqttClientController : MonoBehaviour
 
     private async void Start()
     {
-        var mqttFactory = new MqttFactory();
-        mqttClient = mqttFactory.CreateMqttClient();
+        mqttClient = new MqttFactory().CreateMqttClient();
 
         var options = new MqttClientOptionsBuilder()
             .WithTcpServer(mqttBrokerAddress, mqttPort)
